@@ -84,6 +84,38 @@ namespace RegLinkBase.Providers
                     ).FirstOrDefault();
         }
 
+        public year_model GetYearModel(int brandId, int modelId, int yearModelId)
+        {
+            return _provider.year_models
+                    .Where(
+                        y =>
+                        y.year_model_id == yearModelId &&
+                        y.model_id == modelId &&
+                        y.model.brand_id == brandId
+                    ).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Null when the three ids don't belong together. EngineInfoCollection stays empty for the
+        /// caller to fill.
+        /// </summary>
+        public CarSelect GetCarSelection(int brandId, int modelId, int yearModelId)
+        {
+            year_model yearModel = GetYearModel(brandId, modelId, yearModelId);
+            if (yearModel == null)
+                return null;
+
+            return new CarSelect
+            {
+                BrandId = brandId,
+                brand = yearModel.model.brand.brand_name,
+                ModelId = modelId,
+                model = yearModel.model.model_name,
+                YearId = yearModelId,
+                year = yearModel.year_model1
+            };
+        }
+
         /// <summary>
         /// A null or empty argument adds no filter. With every argument empty, this returns an
         /// arbitrary first model rather than null.

@@ -32,6 +32,45 @@ namespace RegLinkBase.Providers
         }
 
         /// <summary>
+        /// The registration number gives the variant and, in the first two characters of its
+        /// group code, the brand; empty for an unknown number.
+        /// </summary>
+        public IEnumerable<string> GetVariantEngineNames(string regno)
+        {
+            var regBrand = (from r in _provider.GetTable<reg_number>()
+                            join b in _provider.reg_brands on r.group_code.Substring(0, 2) equals b.brand_code
+                            where r.regno == regno
+                            select new { r.variant, b.brand_id }).FirstOrDefault();
+
+            if (regBrand == null)
+            {
+                return new List<string>();
+            }
+            return GetVariantEngineNames2(regBrand.variant, regBrand.brand_id);
+        }
+
+        /// <summary>
+        /// The brand's engine position and length cut the engine code out of the VIN; empty when
+        /// the brand has no engine position or length.
+        /// </summary>
+        public IEnumerable<string> GetVinEngineNamesForBrand(string groupcode, string vin)
+        {
+            reg_brand currentBrand = _brandRepository.FirstOrDefault(b => b.brand_code == groupcode);
+            if (currentBrand == null || currentBrand.engine_length == null || currentBrand.engine_pos == null)
+            {
+                return new List<string>();
+            }
+
+            var engineCode = vin.Substring((int)currentBrand.engine_pos - 1, (int)currentBrand.engine_length);
+            List<engine> engines = _provider.vin_engines_brands
+                .Where(veb => veb.brand_id == currentBrand.brand_id && veb.engine_code == engineCode)
+                .Select(veb => veb.engine).ToList();
+
+            //if we had mapped engine name, use it!
+            return engines.Select(e => string.IsNullOrEmpty(e.new_name) ? e.name : e.new_name).ToList();
+        }
+
+        /// <summary>
         /// Returns a lazy query: nothing runs until the caller enumerates it, and one name is
         /// yielded per matching variant_engine row, so duplicates are possible.
         /// </summary>

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 
 using RegLinkBase.Providers.Abstract;
 using RegLinkBase.Providers.Interfaces;
+using RegLinkBase.Providers.Types;
 using System.Linq.Expressions;
 
 namespace RegLinkBase.Providers
@@ -46,6 +47,37 @@ namespace RegLinkBase.Providers
             }
 
             return info;
+        }
+
+        /// <summary>
+        /// One marker for each engine code in engines under the year model's system types, placed
+        /// at its coordinate.
+        /// </summary>
+        public List<InfoMarker> GetMarkers(int yearModelId, List<string> engines)
+        {
+            var query = from t in _provider.system_types
+                        from c in t.system_codes
+                        join k in _provider.coordinates on c.coordinate_id equals (int?)k.coordinate_id
+                        where t.year_model_id == yearModelId && engines.Contains(c.engine_code)
+                        select new InfoMarker { EngineCode = c.engine_code, X = k.x, Y = k.y };
+
+            return query.ToList();
+        }
+
+        /// <summary>
+        /// The most labels (sockets) that one system code has; 0 when there are none.
+        /// </summary>
+        public int GetMaxAmountSocket()
+        {
+            return _provider.system_labels.GroupBy(l => l.system_code_id).Select(g => (int?)g.Count()).Max() ?? 0;
+        }
+
+        /// <summary>
+        /// The most engine codes that one system type has; 0 when there are none.
+        /// </summary>
+        public int GetMaxEngineCode()
+        {
+            return _provider.system_codes.GroupBy(c => c.system_id).Select(g => (int?)g.Count()).Max() ?? 0;
         }
 
         /// <summary>

@@ -48,8 +48,8 @@ namespace RegLinkBase.Providers
         public string GetGroupCode(string brandName)
         {
             // Matches case-insensitively only if brandName is already lower case; with no matching
-            // brand, FirstOrDefault returns null and reading brand_name throws.
-            return _regBrandRepository.FirstOrDefault(r => r.brand_name.ToLower().Contains(brandName)).brand_name;
+            // brand, FirstOrDefault returns null and reading brand_code throws.
+            return _regBrandRepository.FirstOrDefault(r => r.brand_name.ToLower().Contains(brandName)).brand_code;
         }
 
         public string GetWmiGroupCode(string vin)
