@@ -1,0 +1,39 @@
+using System.Data.SqlClient;
+using System.Linq;
+using Xunit;
+
+namespace RegLinkBase.Providers.Tests
+{
+    [Collection("stand-in")]
+    public class RegistryNumberDataProviderTests
+    {
+        private readonly StandInFixture _db;
+        private readonly RegistryNumberDataProvider _provider;
+
+        public RegistryNumberDataProviderTests(StandInFixture db)
+        {
+            _db = db;
+            _provider = new RegistryNumberDataProvider(new SqlConnection(db.ConnectionString));
+        }
+
+        private void RegNumber(string regno, string groupCode)
+        {
+            _db.Execute("INSERT INTO reg_numbers (regno, year, vin, group_code, fuel, variant) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)",
+                regno, 2009, "WVWZZZ1KZ9W000001", groupCode, 1m, "Golf");
+        }
+
+        [Fact]
+        public void ReadsRegistrationNumbersByNumberAndBrandCode()
+        {
+            RegNumber("RGN001", "R1A01");
+            RegNumber("RGN002", "R1B02");
+            RegNumber("RGN003", "R2A01");
+
+            var number = _provider.GetRegNo("RGN001");
+            Assert.Equal(new object[] { 2009, "WVWZZZ1KZ9W000001", "R1A01", 1m, "Golf" },
+                new object[] { number.year, number.vin, number.group_code, number.fuel, number.variant });
+            Assert.Null(_provider.GetRegNo("RGN999"));
+            Assert.Equal(new[] { "RGN001", "RGN002" }, _provider.GetAllRegNo("R1").Select(r => r.regno).OrderBy(r => r));
+        }
+    }
+}
