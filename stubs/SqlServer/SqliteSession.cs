@@ -77,6 +77,24 @@ namespace SqlServer
 			}
 		}
 
+		/// <summary>BEGIN, COMMIT or ROLLBACK; false, with an ERROR token written, when SQLite refuses it.</summary>
+		public bool Transaction(string statement, TdsWriter writer)
+		{
+			try
+			{
+				using (var command = new SqliteCommand(statement, _connection))
+				{
+					command.ExecuteNonQuery();
+				}
+				return true;
+			}
+			catch (SqliteException e)
+			{
+				writer.Error(e.Message);
+				return false;
+			}
+		}
+
 		public void Dispose()
 		{
 			_connection.Dispose();

@@ -13,6 +13,7 @@ namespace SqlServer
 		private readonly string _dataFolder;
 		private SqliteSession _session;
 		private int _packetSize = 4096;
+		private long _transaction;
 
 		public TdsConnection(TcpClient client, string dataFolder)
 		{
@@ -37,6 +38,7 @@ namespace SqlServer
 						case 0x10: Login(reader, writer); break;
 						case 0x01: Batch(reader, writer); break;
 						case 0x03: Rpc(reader, writer); break;
+						case 0x0E: Transaction(reader, writer); break;
 						case 0x06: writer.Done(TdsWriter.DoneToken, TdsWriter.DoneAttention, 0, 0); break;
 						default: throw new NotSupportedException("TDS message type " + type);
 					}
@@ -113,6 +115,20 @@ namespace SqlServer
 			string sql = reader.Chars((reader.Length - reader.Position) / 2);
 			_session.Execute(sql, new Dictionary<string, object>(), writer, TdsWriter.DoneToken);
 			writer.Done(TdsWriter.DoneToken, 0, 0, 0);
+		}
+
+		/// <summary>Transaction manager requests: begin, commit and rollback, each with its ENVCHANGE.</summary>
+		private void Transaction(TdsReader reader, TdsWriter writer)
+		{
+			reader.SkipAllHeaders();
+			int request = reader.UShort();
+			byte[] descriptor = BitConverter.GetBytes(request == 5 ? ++_transaction : _transaction);
+			if (_session.Transaction(request == 5 ? "BEGIN" : request == 7 ? "COMMIT" : "ROLLBACK", writer))
+			{
+				if (request == 5) writer.EnvChange(8, descriptor, new byte[0]);
+				else writer.EnvChange(request == 7 ? 9 : 10, new byte[0], descriptor);
+			}
+			writer.Done(TdsWriter.DoneToken, writer.ErrorMessage == null ? (ushort)0 : TdsWriter.DoneError, 0, 0);
 		}
 
 		/// <summary>sp_executesql: the statement, the declarations, then the statement's parameters.</summary>

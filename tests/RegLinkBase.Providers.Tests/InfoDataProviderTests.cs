@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
@@ -53,6 +54,25 @@ namespace RegLinkBase.Providers.Tests
             int type = _db.Insert("INSERT INTO dbo.report_type (report_type) VALUES (@p0)", "Wrong engine");
 
             Assert.Equal("Wrong engine", _provider.GetReportTypes().Single(t => t.type_id == type).report_type1);
+        }
+
+        [Fact]
+        public void GetInfoCountsTheViewAndSavesIt()
+        {
+            int info = _db.Insert("INSERT INTO dbo.support_info (model_id, support_info, date_modified, count) VALUES (@p0, @p1, @p2, @p3)",
+                701, "Check the relay first.", new DateTime(2011, 5, 6, 7, 8, 9, 123), 3);
+
+            var support = _provider.GetInfo(701);
+
+            Assert.Equal(new object[] { info, "Check the relay first.", 4 }, new object[] { support.support_info_id, support.support_info1, support.count });
+            Assert.Equal(4, _db.Execute("SELECT count FROM dbo.support_info WHERE support_info_id = @p0", info));
+        }
+
+        [Fact]
+        public void GetInfoOfAModelWithoutSupportInfoIsNull()
+        {
+            Assert.Null(_provider.GetInfo(702));
+            Assert.Null(_provider.GetInfo(null));
         }
     }
 }

@@ -46,5 +46,46 @@ namespace RegLinkBase.Providers.Tests
 
             Assert.Equal(free, Assert.Single(_provider.GetPlugPicturesByModel(904)).plug_picture_id);
         }
+
+        private object Bindings(string table, int pictureId)
+        {
+            return _db.Execute("SELECT COUNT(*) FROM " + table + " WHERE plug_picture_id = @p0", pictureId);
+        }
+
+        [Fact]
+        public void InsertsCountsAndUnbindsPictures()
+        {
+            int pictureId = Picture("Bound", 1);
+            Picture("Bound", 2);
+            var picture = new plug_picture { plug_picture_id = pictureId, plug_picture_name = "Bound" };
+
+            _provider.InsertPlugPictures(picture, null, 911);
+            _provider.InsertPlugPictures(picture, 912, null);
+
+            Assert.Equal(911, _db.Execute("SELECT year_model_id FROM plug_pictures_in_year_model WHERE plug_picture_id = @p0", pictureId));
+            Assert.Equal(912, _db.Execute("SELECT model_id FROM plug_pictures_in_model WHERE plug_picture_id = @p0", pictureId));
+            Assert.Equal(2, _provider.NumberTimesPicExists(picture));
+
+            _provider.DeletePlugPictureBindings(picture);
+
+            Assert.Equal(0, Bindings("plug_pictures_in_year_model", pictureId));
+            Assert.Equal(0, Bindings("plug_pictures_in_model", pictureId));
+            Assert.Equal(1, Bindings("dbo.plug_pictures", pictureId));
+        }
+
+        [Fact]
+        public void InsertPlugPicturesBindsTheYearModelFirstAndNeedsAnId()
+        {
+            var both = new plug_picture { plug_picture_id = Picture("Both ids", 1) };
+            var neither = new plug_picture { plug_picture_id = Picture("No ids", 1) };
+
+            _provider.InsertPlugPictures(both, 913, 914);
+            _provider.InsertPlugPictures(neither, null, null);
+
+            Assert.Equal(1, Bindings("plug_pictures_in_year_model", both.plug_picture_id));
+            Assert.Equal(0, Bindings("plug_pictures_in_model", both.plug_picture_id));
+            Assert.Equal(0, Bindings("plug_pictures_in_year_model", neither.plug_picture_id));
+            Assert.Equal(0, Bindings("plug_pictures_in_model", neither.plug_picture_id));
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Data.SqlClient;
 using System.Linq;
 using Xunit;
@@ -34,6 +35,17 @@ namespace RegLinkBase.Providers.Tests
                 new object[] { number.year, number.vin, number.group_code, number.fuel, number.variant });
             Assert.Null(_provider.GetRegNo("RGN999"));
             Assert.Equal(new[] { "RGN001", "RGN002" }, _provider.GetAllRegNo("R1").Select(r => r.regno).OrderBy(r => r));
+        }
+
+        [Fact]
+        public void SaveErrorLinkStoresTheNumberTypeAndDate()
+        {
+            DateTime before = DateTime.Now.AddMinutes(-1);
+
+            _provider.SaveErrorLink("ERR001", 3);
+
+            Assert.Equal(1, _db.Execute("SELECT COUNT(*) FROM dbo.error_link WHERE regno = @p0 AND type_id = @p1 AND date_added >= @p2 AND error_link_id > 0",
+                "ERR001", 3, before));
         }
     }
 }

@@ -23,6 +23,11 @@ namespace RegLinkBase.Providers.Tests
             var settings = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/RegLinkBase.Providers.Properties.Settings");
             ConnectionString = settings.Settings.Get("e_locateConnectionString1").Value.ValueXml.InnerText;
             string port = new SqlConnectionStringBuilder(ConnectionString).DataSource.Split(',')[1];
+            // Mono reads application settings from the entry assembly's config, and the test host's
+            // AppDomain has no entry assembly, so the library's settings get App.config's value here.
+            var librarySettings = (ApplicationSettingsBase)typeof(RegLinkBaseDataContext).Assembly
+                .GetType("RegLinkBase.Providers.Properties.Settings").GetProperty("Default").GetValue(null);
+            librarySettings["e_locateConnectionString1"] = ConnectionString;
 
             Directory.CreateDirectory(_dataFolder);
             _server = new TdsServer(int.Parse(port), _dataFolder);
