@@ -173,3 +173,13 @@ CREATE TABLE [dbo].[wmi_brand] (
 	PRIMARY KEY ([wmi], [brand_code])
 )
 GO
+CREATE PROCEDURE [dbo].[GetRandomRows]
+	@brandId INT,
+	@sampleSize INT
+AS
+	SELECT TOP (@sampleSize) [r].*
+	FROM [reg_numbers] AS [r]
+	INNER JOIN [reg_brand] AS [b] ON [b].[brand_code] = SUBSTRING([r].[group_code], 1, 2)
+	WHERE [b].[brand_id] = @brandId
+	ORDER BY NEWID()
+GO

@@ -11,6 +11,11 @@ namespace SqlServer
 {
 	public class SqliteSession : IDisposable
 	{
+		private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant;
+		private static readonly Regex CreateProcedure = new Regex(@"^\s*CREATE\s+PROC(?:EDURE)?\s+(?:\[?dbo\]?\.)?\[?(?<name>\w+)\]?(?<parameters>.*?)\bAS\b(?<body>.*)$", Options);
+		private static readonly Regex Exec = new Regex(@"^EXEC(?:UTE)?\s+(?:(?<status>@\w+)\s*=\s*)?(?:\[?dbo\]?\.)?\[?(?<name>\w+)\]?(?<arguments>.*)$", Options);
+		private static readonly Regex Argument = new Regex(@"(?<formal>@\w+)\s*=\s*(?<actual>@\w+)", Options);
+
 		private readonly SqliteConnection _connection;
 
 		public SqliteSession(string dataFolder, string database)
@@ -31,16 +36,69 @@ namespace SqlServer
 		{
 			try
 			{
+				Match procedure = CreateProcedure.Match(sql);
+				if (procedure.Success)
+				{
+					StoreProcedure(procedure);
+					writer.Done(doneToken, TdsWriter.DoneMore, 0, 0);
+					return;
+				}
 				foreach (string statement in TSql.Statements(sql))
 				{
-					Run(TSql.Rewrite(statement), parameters, writer, doneToken);
+					Match exec = Exec.Match(statement);
+					if (exec.Success) RunProcedure(exec, parameters, writer, doneToken);
+					else Run(TSql.Rewrite(statement), parameters, writer, doneToken);
 				}
 			}
-			catch (Exception e) when (e is SqliteException || e is NotSupportedException)
+			catch (Exception e) when (e is SqliteException || e is NotSupportedException || e is KeyNotFoundException)
 			{
 				writer.Error(e.Message);
 				writer.Done(doneToken, TdsWriter.DoneError | TdsWriter.DoneMore, 0, 0);
 			}
+		}
+
+		/// <summary>CREATE PROCEDURE keeps the procedure's parameters and body in the database file.</summary>
+		private void StoreProcedure(Match procedure)
+		{
+			string parameters = string.Join(",", Regex.Matches(procedure.Groups["parameters"].Value, @"@\w+").Cast<Match>().Select(m => m.Value));
+			var values = new Dictionary<string, object> { { "@name", procedure.Groups["name"].Value }, { "@parameters", parameters }, { "@body", procedure.Groups["body"].Value } };
+			var writer = new TdsWriter();
+			Run("CREATE TABLE IF NOT EXISTS stand_in_procedures (name TEXT PRIMARY KEY, parameters TEXT, body TEXT)", values, writer, 0);
+			Run("INSERT INTO stand_in_procedures (name, parameters, body) VALUES (@name, @parameters, @body)", values, writer, 0);
+		}
+
+		/// <summary>
+		/// EXEC [@status =] procedure @parameter = @value, ...: runs the stored body with its parameters
+		/// bound; the status variable gets the return status, 0.
+		/// </summary>
+		private void RunProcedure(Match exec, IDictionary<string, object> parameters, TdsWriter writer, byte doneToken)
+		{
+			string name = exec.Groups["name"].Value, declared, body;
+			using (var command = new SqliteCommand("SELECT parameters, body FROM stand_in_procedures WHERE name = @name", _connection))
+			{
+				command.Parameters.AddWithValue("@name", name);
+				using (SqliteDataReader reader = command.ExecuteReader())
+				{
+					if (!reader.Read()) throw new KeyNotFoundException("Could not find stored procedure '" + name + "'.");
+					declared = reader.GetString(0);
+					body = reader.GetString(1);
+				}
+			}
+			var arguments = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+			foreach (string parameter in declared.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				arguments[parameter] = DBNull.Value;
+			}
+			foreach (Match argument in Argument.Matches(exec.Groups["arguments"].Value))
+			{
+				arguments[argument.Groups["formal"].Value] = parameters[argument.Groups["actual"].Value];
+			}
+			foreach (string statement in TSql.Statements(body))
+			{
+				Run(TSql.Rewrite(statement), arguments, writer, doneToken);
+			}
+			if (exec.Groups["status"].Success) parameters[exec.Groups["status"].Value] = 0L;
+			writer.Done(doneToken, TdsWriter.DoneMore, 0, 0);
 		}
 
 		private void Run(string sql, IDictionary<string, object> parameters, TdsWriter writer, byte doneToken)

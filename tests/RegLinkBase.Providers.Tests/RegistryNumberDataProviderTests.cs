@@ -47,5 +47,23 @@ namespace RegLinkBase.Providers.Tests
             Assert.Equal(1, _db.Execute("SELECT COUNT(*) FROM dbo.error_link WHERE regno = @p0 AND type_id = @p1 AND date_added >= @p2 AND error_link_id > 0",
                 "ERR001", 3, before));
         }
+
+        [Fact]
+        public void GetRandomRowsSamplesTheBrandsNumbers()
+        {
+            _db.Execute("INSERT INTO reg_brand (brand_id, brand_name, brand_code) VALUES (@p0, @p1, @p2)", 801, "Sampled", "S1");
+            _db.Execute("INSERT INTO reg_brand (brand_id, brand_name, brand_code) VALUES (@p0, @p1, @p2)", 802, "Other", "S2");
+            for (int i = 0; i < 5; i++)
+            {
+                RegNumber("SMP00" + i, "S1X0" + i);
+                RegNumber("OTH00" + i, "S2X0" + i);
+            }
+
+            var sample = _provider.GetRandomRows(801, 3);
+
+            Assert.Equal(3, sample.Count);
+            Assert.All(sample, r => Assert.StartsWith("SMP", r.regno));
+            Assert.Equal(3, sample.Select(r => r.regno).Distinct().Count());
+        }
     }
 }
