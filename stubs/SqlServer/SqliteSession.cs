@@ -14,9 +14,14 @@ namespace SqlServer
 		private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant;
 		private static readonly Regex CreateProcedure = new Regex(@"^\s*CREATE\s+PROC(?:EDURE)?\s+(?:\[?dbo\]?\.)?\[?(?<name>\w+)\]?(?<parameters>.*?)\bAS\b(?<body>.*)$", Options);
 		private static readonly Regex Exec = new Regex(@"^EXEC(?:UTE)?\s+(?:(?<status>@\w+)\s*=\s*)?(?:\[?dbo\]?\.)?\[?(?<name>\w+)\]?(?<arguments>.*)$", Options);
+		private static readonly Regex BulkMetadata = new Regex(@"^\s*select\s+@@trancount;\s*SET\s+FMTONLY\s+ON\s+select\s+\*\s+from\s+(?<table>.+?)\s+SET\s+FMTONLY\s+OFF\s+exec\s+\S*sp_tablecollations_\d+\s+N'.*'\s*$", Options);
+		private static readonly Regex InsertBulk = new Regex(@"^\s*insert\s+bulk\s+(?<table>\S+)\s*\((?<columns>.*)\)", Options);
+		private static readonly Regex BulkColumn = new Regex(@"(?<name>\[(?:[^\]]|\]\])+\])\s+\w+", Options);
 		private static readonly Regex Argument = new Regex(@"(?<formal>@\w+)\s*=\s*(?<actual>@\w+)", Options);
 
 		private readonly SqliteConnection _connection;
+		private string _bulkInsert;
+		private bool _inTransaction;
 
 		public SqliteSession(string dataFolder, string database)
 		{
@@ -36,10 +41,23 @@ namespace SqlServer
 		{
 			try
 			{
-				Match procedure = CreateProcedure.Match(sql);
-				if (procedure.Success)
+				Match match;
+				if ((match = CreateProcedure.Match(sql)).Success)
 				{
-					StoreProcedure(procedure);
+					StoreProcedure(match);
+					writer.Done(doneToken, TdsWriter.DoneMore, 0, 0);
+					return;
+				}
+				if ((match = BulkMetadata.Match(sql)).Success)
+				{
+					WriteBulkMetadata(match.Groups["table"].Value, writer, doneToken);
+					return;
+				}
+				if ((match = InsertBulk.Match(sql)).Success)
+				{
+					var names = BulkColumn.Matches(match.Groups["columns"].Value).Cast<Match>().Select(m => m.Groups["name"].Value).ToList();
+					_bulkInsert = "INSERT INTO " + TSql.Rewrite(match.Groups["table"].Value) + " (" + string.Join(", ", names)
+						+ ") VALUES (" + string.Join(", ", names.Select((name, i) => "@c" + i)) + ")";
 					writer.Done(doneToken, TdsWriter.DoneMore, 0, 0);
 					return;
 				}
@@ -101,7 +119,8 @@ namespace SqlServer
 			writer.Done(doneToken, TdsWriter.DoneMore, 0, 0);
 		}
 
-		private void Run(string sql, IDictionary<string, object> parameters, TdsWriter writer, byte doneToken)
+		/// <summary>Runs one SQLite statement; the columns of its result, or null when it has none.</summary>
+		private List<Column> Run(string sql, IDictionary<string, object> parameters, TdsWriter writer, byte doneToken)
 		{
 			using (var command = new SqliteCommand(sql, _connection))
 			{
@@ -114,7 +133,7 @@ namespace SqlServer
 					if (reader.FieldCount == 0)
 					{
 						writer.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, 0, Math.Max(reader.RecordsAffected, 0));
-						return;
+						return null;
 					}
 					var rows = new List<object[]>();
 					while (reader.Read())
@@ -125,14 +144,71 @@ namespace SqlServer
 					}
 					var columns = Enumerable.Range(0, reader.FieldCount)
 						.Select(i => Column.ForDeclared(reader.GetName(i), reader.GetDataTypeName(i), rows, i)).ToList();
-					writer.ColumnMetadata(columns);
-					foreach (object[] row in rows)
-					{
-						writer.Row(columns, row);
-					}
-					writer.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, 0xC1, rows.Count);
+					Write(columns, rows, writer, doneToken);
+					return columns;
 				}
 			}
+		}
+
+		private static void Write(List<Column> columns, List<object[]> rows, TdsWriter writer, byte doneToken)
+		{
+			writer.ColumnMetadata(columns);
+			foreach (object[] row in rows)
+			{
+				writer.Row(columns, row);
+			}
+			writer.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, 0xC1, rows.Count);
+		}
+
+		/// <summary>
+		/// What SqlBulkCopy asks first: the transaction count, the table's columns without rows,
+		/// and each column's collation.
+		/// </summary>
+		private void WriteBulkMetadata(string table, TdsWriter writer, byte doneToken)
+		{
+			var transactionCount = new List<object[]> { new object[] { _inTransaction ? 1L : 0L } };
+			Write(new List<Column> { Column.ForValues(string.Empty, transactionCount, 0) }, transactionCount, writer, doneToken);
+			List<Column> columns = Run(TSql.Rewrite("SELECT * FROM " + table + " WHERE 0 = 1"), new Dictionary<string, object>(), writer, doneToken);
+			var collations = columns.Select((column, i) => new object[] { i + 1L, column.Name, DBNull.Value, "SQL_Latin1_General_CP1_CI_AS" }).ToList();
+			var names = new[] { "colid", "name", "tds_collation_100", "collation_name" };
+			Write(names.Select((name, i) => Column.ForValues(name, collations, i)).ToList(), collations, writer, doneToken);
+		}
+
+		/// <summary>A BulkLoad message after insert bulk: COLMETADATA, then ROW tokens, stored in the table.</summary>
+		public void BulkLoad(TdsReader reader, TdsWriter writer)
+		{
+			reader.Byte();
+			var types = new List<(byte type, int length, int scale)>();
+			for (int count = reader.UShort(); types.Count < count; )
+			{
+				reader.Int();
+				reader.UShort();
+				types.Add(reader.TypeInfo());
+				reader.BVarChar();
+			}
+			int rows = 0;
+			try
+			{
+				using (var command = new SqliteCommand(_bulkInsert, _connection))
+				{
+					while (reader.Byte() == 0xD1)
+					{
+						command.Parameters.Clear();
+						for (int i = 0; i < types.Count; i++)
+						{
+							command.Parameters.AddWithValue("@c" + i, reader.Value(types[i]));
+						}
+						rows += command.ExecuteNonQuery();
+					}
+				}
+			}
+			catch (SqliteException e)
+			{
+				writer.Error(e.Message);
+				writer.Done(TdsWriter.DoneToken, TdsWriter.DoneError, 0, rows);
+				return;
+			}
+			writer.Done(TdsWriter.DoneToken, TdsWriter.DoneCount, 0, rows);
 		}
 
 		/// <summary>BEGIN, COMMIT or ROLLBACK; false, with an ERROR token written, when SQLite refuses it.</summary>
@@ -144,6 +220,7 @@ namespace SqlServer
 				{
 					command.ExecuteNonQuery();
 				}
+				_inTransaction = statement == "BEGIN";
 				return true;
 			}
 			catch (SqliteException e)

@@ -39,6 +39,7 @@ namespace SqlServer
 						case 0x01: Batch(reader, writer); break;
 						case 0x03: Rpc(reader, writer); break;
 						case 0x0E: Transaction(reader, writer); break;
+						case 0x07: _session.BulkLoad(reader, writer); break;
 						case 0x06: writer.Done(TdsWriter.DoneToken, TdsWriter.DoneAttention, 0, 0); break;
 						default: throw new NotSupportedException("TDS message type " + type);
 					}

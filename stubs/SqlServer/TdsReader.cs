@@ -39,44 +39,68 @@ namespace SqlServer
 		/// <summary>A TYPE_INFO and its value, as SQLite binds it: whole numbers, doubles, text, or null.</summary>
 		public object TypedValue()
 		{
+			return Value(TypeInfo());
+		}
+
+		/// <summary>A TYPE_INFO: the type, its length and, for decimals, its scale.</summary>
+		public (byte type, int length, int scale) TypeInfo()
+		{
 			byte type = Byte();
 			switch (type)
 			{
 				case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x24:
+					return (type, Byte(), 0);
+				case 0x6A: case 0x6C:
 				{
+					int length = Byte();
 					Byte();
+					return (type, length, Byte());
+				}
+				case 0xE7: case 0xEF: case 0xA7: case 0xAF:
+				{
+					int length = UShort();
+					Bytes(5);
+					return (type, length, 0);
+				}
+				case 0xA5: case 0xAD:
+					return (type, UShort(), 0);
+				default:
+					throw new NotSupportedException(string.Format(CultureInfo.InvariantCulture, "parameter type 0x{0:X2}", type));
+			}
+		}
+
+		public object Value((byte type, int length, int scale) info)
+		{
+			switch (info.type)
+			{
+				case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x24:
+				{
 					int length = Byte();
 					if (length == 0) return DBNull.Value;
 					byte[] value = Bytes(length);
-					if (type == 0x6F) return Column.ToText(Column.FromWire(value));
-					if (type == 0x24) return new Guid(value).ToString();
-					if (type == 0x6D) return length == 4 ? BitConverter.ToSingle(value, 0) : BitConverter.ToDouble(value, 0);
+					if (info.type == 0x6F) return Column.ToText(Column.FromWire(value));
+					if (info.type == 0x24) return new Guid(value).ToString();
+					if (info.type == 0x6D) return length == 4 ? BitConverter.ToSingle(value, 0) : BitConverter.ToDouble(value, 0);
 					if (length == 1) return (long)value[0];
 					return length == 2 ? BitConverter.ToInt16(value, 0) : length == 4 ? BitConverter.ToInt32(value, 0) : BitConverter.ToInt64(value, 0);
 				}
 				case 0x6A: case 0x6C:
 				{
-					Byte();
-					Byte();
-					int scale = Byte(), length = Byte();
+					int length = Byte();
 					if (length == 0) return DBNull.Value;
 					bool positive = Byte() == 1;
 					var magnitude = new BigInteger(Bytes(length - 1).Concat(new byte[] { 0 }).ToArray());
-					decimal number = (decimal)magnitude / (decimal)Math.Pow(10, scale) * (positive ? 1 : -1);
+					decimal number = (decimal)magnitude / (decimal)Math.Pow(10, info.scale) * (positive ? 1 : -1);
 					return number == decimal.Truncate(number) ? (object)(long)number : (double)number;
 				}
-				case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
+				default:
 				{
-					bool text = type != 0xA5 && type != 0xAD, unicode = type == 0xE7 || type == 0xEF;
-					int maxLength = UShort();
-					if (text) Bytes(5);
-					byte[] value = maxLength == 0xFFFF ? PartiallyLengthPrefixed() : Short();
+					bool text = info.type != 0xA5 && info.type != 0xAD, unicode = info.type == 0xE7 || info.type == 0xEF;
+					byte[] value = info.length == 0xFFFF ? PartiallyLengthPrefixed() : Short();
 					if (value == null) return DBNull.Value;
 					if (!text) return value;
 					return unicode ? Encoding.Unicode.GetString(value) : new string(value.Select(b => (char)b).ToArray());
 				}
-				default:
-					throw new NotSupportedException(string.Format(CultureInfo.InvariantCulture, "parameter type 0x{0:X2}", type));
 			}
 		}
 

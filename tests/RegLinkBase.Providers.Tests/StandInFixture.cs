@@ -32,17 +32,27 @@ namespace RegLinkBase.Providers.Tests
             Directory.CreateDirectory(_dataFolder);
             _server = new TdsServer(int.Parse(port), _dataFolder);
             _server.Start();
+            LoadSchema(ConnectionString);
+        }
+
+        public void LoadSchema(string connectionString)
+        {
             string schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "e-locate.sql"));
             foreach (string batch in TSql.Batches(schema))
             {
-                Execute(batch);
+                Execute(connectionString, batch, new object[0]);
             }
         }
 
         /// <summary>Runs parameterised SQL, the values as @p0, @p1 ...; returns the first column of the first row.</summary>
         public object Execute(string sql, params object[] values)
         {
-            using (var connection = new SqlConnection(ConnectionString))
+            return Execute(ConnectionString, sql, values);
+        }
+
+        private static object Execute(string connectionString, string sql, object[] values)
+        {
+            using (var connection = new SqlConnection(connectionString))
             using (var command = new SqlCommand(sql, connection))
             {
                 for (int i = 0; i < values.Length; i++)
