@@ -70,7 +70,7 @@ namespace SqlServer
 		}
 
 		/// <summary>The index of c outside quotes and nested parentheses, from start on; -1 when it isn't there.</summary>
-		public static int Find(string sql, int start, char c)
+		private static int Find(string sql, int start, char c)
 		{
 			int depth = 0;
 			for (int i = start; i < sql.Length; i++)

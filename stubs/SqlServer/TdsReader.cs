@@ -48,7 +48,7 @@ namespace SqlServer
 			byte type = Byte();
 			switch (type)
 			{
-				case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x24:
+				case 0x26: case 0x68: case 0x6F:
 					return (type, Byte(), 0);
 				case 0x6A: case 0x6C:
 				{
@@ -62,8 +62,6 @@ namespace SqlServer
 					Bytes(5);
 					return (type, length, 0);
 				}
-				case 0xA5: case 0xAD:
-					return (type, UShort(), 0);
 				default:
 					throw new NotSupportedException(string.Format(CultureInfo.InvariantCulture, "parameter type 0x{0:X2}", type));
 			}
@@ -73,14 +71,12 @@ namespace SqlServer
 		{
 			switch (info.type)
 			{
-				case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x24:
+				case 0x26: case 0x68: case 0x6F:
 				{
 					int length = Byte();
 					if (length == 0) return DBNull.Value;
 					byte[] value = Bytes(length);
 					if (info.type == 0x6F) return Column.ToText(Column.FromWire(value));
-					if (info.type == 0x24) return new Guid(value).ToString();
-					if (info.type == 0x6D) return length == 4 ? BitConverter.ToSingle(value, 0) : BitConverter.ToDouble(value, 0);
 					if (length == 1) return (long)value[0];
 					return length == 2 ? BitConverter.ToInt16(value, 0) : length == 4 ? BitConverter.ToInt32(value, 0) : BitConverter.ToInt64(value, 0);
 				}
@@ -95,11 +91,9 @@ namespace SqlServer
 				}
 				default:
 				{
-					bool text = info.type != 0xA5 && info.type != 0xAD, unicode = info.type == 0xE7 || info.type == 0xEF;
 					byte[] value = info.length == 0xFFFF ? PartiallyLengthPrefixed() : Short();
 					if (value == null) return DBNull.Value;
-					if (!text) return value;
-					return unicode ? Encoding.Unicode.GetString(value) : new string(value.Select(b => (char)b).ToArray());
+					return info.type == 0xE7 || info.type == 0xEF ? Encoding.Unicode.GetString(value) : new string(value.Select(b => (char)b).ToArray());
 				}
 			}
 		}
