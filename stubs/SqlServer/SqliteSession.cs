@@ -68,7 +68,7 @@ namespace SqlServer
 					else Run(TSql.Rewrite(statement), parameters, writer, doneToken);
 				}
 			}
-			catch (Exception e) when (e is SqliteException || e is NotSupportedException || e is KeyNotFoundException)
+			catch (Exception e) when (e is SqliteException || e is KeyNotFoundException)
 			{
 				writer.Error(e.Message);
 				writer.Done(doneToken, TdsWriter.DoneError | TdsWriter.DoneMore, 0, 0);
