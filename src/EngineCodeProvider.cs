@@ -159,7 +159,7 @@ namespace RegLinkBase.Providers
             // Throws if the first mapper's position plus its input length runs past the end of
             // engineCode.
             string charToReplace = engineCode.Substring(mappers.First().position, mappers.First().input.Length);
-            model_codes_mapper map = mappers.FirstOrDefault(m => m.input == charToReplace);
+            model_codes_mapper map = mappers.FirstOrDefault(m => m.position == mappers.First().position && m.input == charToReplace);
             if (map != null)
             {
                 var charMap = new StringBuilder();

@@ -97,6 +97,15 @@ namespace RegLinkBase.Providers.Tests
             Assert.Equal("BMP", _provider.GetVinEngineNamesForModel(brand, mapped, "WVWAXC12345678901"));
             // ZXC is not stored, so the raw AXC is looked up instead.
             Assert.Equal("BMK", _provider.GetVinEngineNamesForModel(brand, unmapped, "WVWAXC12345678901"));
+
+            // The X read at the first rule's position 0 is no rule's input there, so the rule for an
+            // X at position 2 must not turn XYC into XYB.
+            int twoRules = _db.Insert("INSERT INTO model_codes (brand_id, model_code, model_name) VALUES (@p0, @p1, @p2)", 504, "3E", "Touareg");
+            _db.Execute("INSERT INTO model_codes_mapper (model_code_id, position, input, output) VALUES (@p0, @p1, @p2, @p3)", twoRules, 0, "Q", "W");
+            _db.Execute("INSERT INTO model_codes_mapper (model_code_id, position, input, output) VALUES (@p0, @p1, @p2, @p3)", twoRules, 2, "X", "B");
+            _db.Execute("INSERT INTO vin_engines_model (brand_id, model_code_id, engine_code, engine_id) VALUES (@p0, @p1, @p2, @p3)", 504, twoRules, "XYB", Engine("BAC", null));
+            _db.Execute("INSERT INTO vin_engines_model (brand_id, model_code_id, engine_code, engine_id) VALUES (@p0, @p1, @p2, @p3)", 504, twoRules, "XYC", Engine("BKS", null));
+            Assert.Equal("BKS", _provider.GetVinEngineNamesForModel(brand, twoRules, "WVWXYC12345678901"));
         }
     }
 }
