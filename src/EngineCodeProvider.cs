@@ -76,14 +76,11 @@ namespace RegLinkBase.Providers
         /// </summary>
         public IEnumerable<string> GetVariantEngineNames2(string variant, int brandId)
         {
-            IEnumerable<variant_engine> veVar = _variantEngineRepository.FindAll(ve => ve.brand_id == brandId && ve.variant == variant);
-            var veEngines = veVar
+            return _variantEngineRepository.FindAll(ve => ve.brand_id == brandId && ve.variant == variant)
                 .Join(_engineRepository.All(),
                     ve => ve.engine_id,
                     e => e.engine_id,
-                    (var, eng) => eng.name);
-
-            return veEngines;
+                    (ve, e) => e.name);
         }
 
         /// <summary>
