@@ -30,14 +30,11 @@ namespace RegLinkBase.Providers
 		/// </summary>
 		public List<plug_picture> GetPlugPicturesByYear(Int32 yearModelId)
 		{
-			// query
-			var queryResults = (from y in _provider.plug_pictures_in_year_models
+			return (from y in _provider.plug_pictures_in_year_models
 							 join p in _provider.plug_pictures on y.plug_picture_id equals p.plug_picture_id
 							 where y.year_model_id == yearModelId
 							 orderby p.sort_order
 							 select p).ToList();
-
-			return queryResults;
 		}
 
 		/// <summary>
@@ -53,14 +50,14 @@ namespace RegLinkBase.Providers
 							select p);
 
 			// queryResults is still deferred, so both parts run as one SQL query at ToList.
-			var subQuery2 = from p1 in queryResults
-						 where (from y1 in _provider.plug_pictures_in_year_models
-								where y1.plug_picture_id == p1.plug_picture_id
-								select y1).Any() ==
+			var picturesWithoutYearModel = from p in queryResults
+						 where (from y in _provider.plug_pictures_in_year_models
+								where y.plug_picture_id == p.plug_picture_id
+								select y).Any() ==
 							  false
-						 select p1;
+						 select p;
 
-			return subQuery2.ToList();
+			return picturesWithoutYearModel.ToList();
 		}
 
 		/// <summary>
@@ -69,17 +66,14 @@ namespace RegLinkBase.Providers
 		/// </summary>
 		public int NumberTimesPicExists(plug_picture picture)
 		{
-			int queryResult;
-
 			using (RegLinkBaseDataContext reg = new RegLinkBaseDataContext())
 			{
 				var query = from p in reg.plug_pictures
 						  where p.plug_picture_name == picture.plug_picture_name
 						  select p.plug_picture_name;
 
-				queryResult = query.Count();
+				return query.Count();
 			}
-			return queryResult;
 		}
 
 		/// <summary>
