@@ -27,8 +27,7 @@ namespace RegLinkBase.Providers
             // Null or empty numbers return null without touching the database.
             if (!string.IsNullOrEmpty(regNo))
             {
-                reg_number regNumber = _provider.reg_numbers.Where(r => r.regno == regNo).FirstOrDefault();
-                return regNumber;
+                return _provider.reg_numbers.Where(r => r.regno == regNo).FirstOrDefault();
             }
             return null;
         }
@@ -37,8 +36,7 @@ namespace RegLinkBase.Providers
         {
             // Compares the first two characters of group_code with brandCode, so a brandCode of
             // any other length never matches.
-            List<reg_number>regNumbers = _provider.reg_numbers.Where(r=>r.group_code.Substring(0,2) == brandCode).ToList();
-            return regNumbers;
+            return _provider.reg_numbers.Where(r=>r.group_code.Substring(0,2) == brandCode).ToList();
         }
         public void SaveErrorLink(string regno, int errorType)
         {
